@@ -34,6 +34,27 @@ namespace DllDockingMan
         public event EventHandler SeqPlayPopupEvent;
         #endregion
 
+        public DockingMan()
+        {
+            InitializeComponent();
+            CommonLanguage = Language.Instance;
+            XMLFilePath = System.IO.Path.Combine(Application.StartupPath, XMLFILENAME);
+
+            this.m_DockPanel.TabCountChanged += new System.EventHandler<TabCountChangedEventArgs>(this.m_DockPanel_TabCountChanged);
+            this.m_cbSelectViewer.DeleteEvent += new System.EventHandler(this.m_cbSelectViewer_DeleteEvent);
+            this.m_cbSelectViewer.ComboBoxClickEvent += new System.EventHandler(this.m_cbSelectViewer_ComboBoxClickEvent);
+            this.m_cbSelectViewer.ExcuteEvent += new System.EventHandler(this.m_cbSelectViewer_ExcuteEvent);
+
+            this.m_btnSeqPlayPopup = new CommonCustomControlLib.CustomButtonEx();
+            this.m_btnSeqPlayPopup.Anchor = ((System.Windows.Forms.AnchorStyles)((System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Right)));
+            this.m_btnSeqPlayPopup.Location = new System.Drawing.Point(843, 3);
+            this.m_btnSeqPlayPopup.Name = "m_btnSeqPlayPopup";
+            this.m_btnSeqPlayPopup.Size = new System.Drawing.Size(31, 22);
+            this.m_btnSeqPlayPopup.Click += new System.EventHandler(this.BtnSeqPlayPopup_Click);
+            this.FormBody.Controls.Add(this.m_btnSeqPlayPopup);
+            this.m_btnSeqPlayPopup.BringToFront();
+        }
+
         /// <summary>
         /// Moves the viewer combo right as tabs are added, 100 pixels per tab plus a 20-pixel
         /// margin; three tabs put it at x = 320.
