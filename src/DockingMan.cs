@@ -250,7 +250,7 @@ namespace DllDockingMan
                 {
                     ShowViewer(MAN_TYPE.SEARCH, true);
                 }
-                else if (strSelectedItemType == "PLUG-IN" && m_cbSelectViewer.SelectedIndex < 5)
+                else if (strSelectedItemType == "PLUG-IN" && m_cbSelectViewer.SelectedIndex <= m_cbSelectViewer.nMaxDefaultViewer)
                 {
                     ShowViewer(MAN_TYPE.PLUG_IN, true);
                 }
