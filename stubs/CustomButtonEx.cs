@@ -12,7 +12,7 @@ namespace CommonCustomControlLib
 
     public class CustomButtonEx : Button
     {
-        private readonly ToolTip m_ToolTip = new ToolTip();
+        private readonly ToolTip m_ToolTip = new ToolTip { ShowAlways = true };
 
         public Image[] BackgroundImageSet { get; set; }
         public bool BtnSelected { get; set; }
