@@ -250,6 +250,10 @@ namespace DllDockingMan
                 {
                     ShowViewer(MAN_TYPE.SEARCH, true);
                 }
+                else if (strSelectedItemType == "GIS" && m_cbSelectViewer.SelectedIndex <= m_cbSelectViewer.nMaxDefaultViewer)
+                {
+                    ShowViewer(MAN_TYPE.GIS, true);
+                }
                 else if (strSelectedItemType == "PLUG-IN" && m_cbSelectViewer.SelectedIndex <= m_cbSelectViewer.nMaxDefaultViewer)
                 {
                     ShowViewer(MAN_TYPE.PLUG_IN, true);

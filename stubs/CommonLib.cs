@@ -28,7 +28,8 @@ namespace CommonLib
         PLUG_IN = 16,
         GOOGLEMAP = 32,
         NOTICE = 64,
-        HEALTHCHECK = 128
+        HEALTHCHECK = 128,
+        GIS = 256
     }
 
     public static class LicenseHandler
