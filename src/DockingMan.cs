@@ -26,7 +26,7 @@ namespace DllDockingMan
         private String XMLFilePath;
         public XmlDocument m_ProgramList;
         private Language CommonLanguage;
-        private bool m_bOffWowRediretion;
+        private bool m_bOffWowRedirection;
         private TwoBtnForm QuestionLogoutForm = null;
         private HelpForm m_formHelp = null;
         public LANGUAGE_TYPE m_CurrentLanguageType = LANGUAGE_TYPE.KOREAN;
@@ -108,12 +108,12 @@ namespace DllDockingMan
             // shortcuts. Skipping nMaxDefaultViewer + 2 leaves only the shortcuts; with LIVE,
             // EVENT, SEARCH and PLUG-IN (nMaxDefaultViewer 3) and 7 items, 7 - 5 = 2 shortcuts are
             // written from indexes 4 and 5.
-            int MaxShortCut = m_cbSelectViewer.nMaxDefaultViewer + 2; // default + 2 (menuIndex) 라서 2개 삭감해줌.
-            for (int i = 0; i < m_cbSelectViewer.Count - MaxShortCut; i++)
+            int NonShortcutCount = m_cbSelectViewer.nMaxDefaultViewer + 2; // default + 2 (menuIndex) 라서 2개 삭감해줌.
+            for (int i = 0; i < m_cbSelectViewer.Count - NonShortcutCount; i++)
             {
                 ProgramXmlWriter.WriteStartElement(CUSTOMPROGRAM);
-                ProgramXmlWriter.WriteElementString(PROGRAMNAME, m_cbSelectViewer.GetItemText(i + MaxShortCut - 1));
-                ProgramXmlWriter.WriteElementString(PROGRAMPATH, m_cbSelectViewer.GetItemPath(i + MaxShortCut - 1));
+                ProgramXmlWriter.WriteElementString(PROGRAMNAME, m_cbSelectViewer.GetItemText(i + NonShortcutCount - 1));
+                ProgramXmlWriter.WriteElementString(PROGRAMPATH, m_cbSelectViewer.GetItemPath(i + NonShortcutCount - 1));
                 ProgramXmlWriter.WriteEndElement();
             }
             ProgramXmlWriter.WriteEndElement();
@@ -280,7 +280,7 @@ namespace DllDockingMan
                     // rather than the 32-bit one.
                     if (bWow64 && Win32API.Wow64EnableWow64FsRedirection(false))
                     {
-                        m_bOffWowRediretion = true;
+                        m_bOffWowRedirection = true;
                     }
                     try
                     {
@@ -303,7 +303,7 @@ namespace DllDockingMan
                         {
                             if (Win32API.Wow64EnableWow64FsRedirection(true))
                             {
-                                m_bOffWowRediretion = false;
+                                m_bOffWowRedirection = false;
                             }
                             else
                             {
