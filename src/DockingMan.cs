@@ -288,9 +288,9 @@ namespace DllDockingMan
                         Trace.WriteLine("실행 경로 : " + ExecutePath);
                         Process.Start(ExecutePath);
                     }
-                    catch (System.ComponentModel.Win32Exception execptionError)
+                    catch (System.ComponentModel.Win32Exception)
                     {
-                        execptionError.ToString();
+                        // A shortcut whose program cannot be started is ignored.
                     }
                     finally
                     {
@@ -609,12 +609,10 @@ namespace DllDockingMan
             this.m_cbSelectViewer.DropDownAreaImageSet = new System.Drawing.Image[] {
         null,
         ((System.Drawing.Image)(resources.GetObject("m_cbSelectViewer.DropDownAreaImageSet")))};
-            Color[] tmpColor = { Color.FromArgb(94, 94, 94), Color.FromArgb(44, 44, 44), Color.FromArgb(69, 69, 69), Color.FromArgb(0, 110, 224) };
-            this.m_cbSelectViewer.DropDownListColor = tmpColor;
+            this.m_cbSelectViewer.DropDownListColor = new Color[] { Color.FromArgb(94, 94, 94), Color.FromArgb(44, 44, 44), Color.FromArgb(69, 69, 69), Color.FromArgb(0, 110, 224) };
             this.m_cbSelectViewer.EditAbleIndex = 0;
             this.m_cbSelectViewer.Font = new System.Drawing.Font("Tahoma", 9F);
-            Color[] temp = {Color.FromArgb(0xFF, 0xFF, 0xFF),Color.FromArgb(0xFF, 0xFF, 0xFF), Color.FromArgb(0xFF, 0xFF, 0xFF), Color.FromArgb(0xFF, 0xFF, 0xFF)};
-            this.m_cbSelectViewer.ForeColorSet = temp;
+            this.m_cbSelectViewer.ForeColorSet = new Color[] { Color.FromArgb(0xFF, 0xFF, 0xFF), Color.FromArgb(0xFF, 0xFF, 0xFF), Color.FromArgb(0xFF, 0xFF, 0xFF), Color.FromArgb(0xFF, 0xFF, 0xFF) };
             this.m_cbSelectViewer.HorizontalMargin = 10;
             this.m_cbSelectViewer.Location = new System.Drawing.Point(874, 7);
             this.m_cbSelectViewer.Name = "m_cbSelectViewer";
