@@ -67,7 +67,7 @@ namespace DllDockingMan
             m_cbSelectViewer.Location = new Point(nCountPos, m_cbSelectViewer.Location.Y);
         }
 
-        #region - SeqPlay 팝업 기능 추가
+        #region SeqPlay 팝업
         private void BtnSeqPlayPopup_Click(object sender, EventArgs e)
         {
             // Raised only when a listener is attached.
@@ -104,8 +104,8 @@ namespace DllDockingMan
             ProgramXmlWriter.WriteComment(ALERTMESSAGE);
             ProgramXmlWriter.WriteStartElement(CUSTOMPROGRAMDATA);
 
-            // The combo list is the default viewers, then the shortcut header, then user
-            // shortcuts. Skipping nMaxDefaultViewer + 2 leaves only the shortcuts; with LIVE,
+            // The combo list is the default viewers, then user shortcuts, then the shortcut
+            // header. Leaving out nMaxDefaultViewer + 2 entries leaves the shortcuts; with LIVE,
             // EVENT, SEARCH and PLUG-IN (nMaxDefaultViewer 3) and 7 items, 7 - 5 = 2 shortcuts are
             // written from indexes 4 and 5.
             int NonShortcutCount = m_cbSelectViewer.nMaxDefaultViewer + 2; // default + 2 (menuIndex) 라서 2개 삭감해줌.
@@ -427,8 +427,8 @@ namespace DllDockingMan
                 case EVENT_TYPE.SYSTEM_CLIENT:
                     if (EvtObj.m_nSubCommand == SUB_EVENT_TYPE.INFORM_SYSTEMINFO_AGENT)
                     {
-                        // Tooltips are reset before the new language is read from the event, so
-                        // they use the language set before this event.
+                        // Tooltips take their text from the shared Language; the event's language
+                        // is kept for the help window.
                         SetTooltip();
                         if(EvtObj.m_lstData != null && EvtObj.m_lstData.Count > 0 && EvtObj.m_lstData[0].GetType() == typeof(SystemInfo))
                         {
